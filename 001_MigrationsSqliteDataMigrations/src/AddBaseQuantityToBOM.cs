@@ -1,0 +1,21 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Shared.Data.DbContexts;
+
+#nullable disable
+
+namespace Migrations.Sqlite.Data.Migrations;
+
+[DbContext(typeof(AppDbContext))]
+[Migration("20250602172442_AddBaseQuantityToBOM")]
+public partial class AddBaseQuantityToBOM : Migration
+{
+    /// <summary>
+    /// The public parameterless constructor lets the migrations tooling instantiate this step; keep
+    /// it accessible.
+    /// </summary>
+    public AddBaseQuantityToBOM()
+    {
+        // No additional setup required.
+    }
+}
