@@ -18,4 +18,15 @@ public partial class AddBaseQuantityToBOM : Migration
     {
         // No additional setup required.
     }
+
+    /// <summary>Existing bills of materials are taken as written for one unit of their product.</summary>
+    protected override void Up(MigrationBuilder migrationBuilder)
+    {
+        migrationBuilder.AddColumn<decimal>(
+            name: "BaseQuantity",
+            table: "BOMs",
+            type: "TEXT",
+            nullable: false,
+            defaultValue: 1m);
+    }
 }

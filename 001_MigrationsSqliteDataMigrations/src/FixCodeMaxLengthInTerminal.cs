@@ -7,6 +7,8 @@ namespace Migrations.Sqlite.Data.Migrations {
   using Shared.Data.DbContexts;
 
   /// <inheritdoc />
+  [DbContext(typeof(AppDbContext))]
+  [Migration("20251015093000_FixCodeMaxLengthInTerminal")]
   public partial class FixCodeMaxLengthInTerminal : Migration {
 
     /// <summary>
@@ -15,5 +17,21 @@ namespace Migrations.Sqlite.Data.Migrations {
     /// </summary>
     public FixCodeMaxLengthInTerminal() {
     }
+
+    /// <summary>Terminal codes were limited to 10 characters; they take 50. SQLite rebuilds the table.</summary>
+    protected override void Up(MigrationBuilder migrationBuilder) {
+      migrationBuilder.AlterColumn<string>(
+          name: "Code",
+          table: "Terminals",
+          type: "TEXT",
+          maxLength: 50,
+          nullable: false,
+          oldClrType: typeof(string),
+          oldType: "TEXT",
+          oldMaxLength: 10);
+    }
+
+    protected override void BuildTargetModel(ModelBuilder modelBuilder) =>
+        Shared.DB.Util.MigrationTables.Model(modelBuilder, InitialCreate.TerminalsTable);
   }
 }

@@ -8,5 +8,9 @@ namespace Migrations.Sqlite.Data.Migrations
     [Migration("20250603120009_PackSpecWarehouses")]
     public partial class PackSpecWarehouses : Migration
     {
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            Shared.DB.Util.MigrationTables.Create(migrationBuilder, InitialCreate.PackSpecWarehousesTable);
+        }
     }
 }

@@ -13,6 +13,34 @@ namespace Migrations.SqlServer.Data.Migrations
     public partial class RemoveLotFromProductionRun : Migration
     {
         /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropForeignKey(
+                name: "FK_ProductionRuns_Lots_LotId",
+                table: "ProductionRuns");
+
+            migrationBuilder.DropIndex(
+                name: "IX_ProductionRuns_LotId",
+                table: "ProductionRuns");
+
+            migrationBuilder.DropColumn(
+                name: "LotId",
+                table: "ProductionRuns");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_DocumentLines_OriginDocumentId",
+                table: "DocumentLines",
+                column: "OriginDocumentId");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_DocumentLines_Documents_OriginDocumentId",
+                table: "DocumentLines",
+                column: "OriginDocumentId",
+                principalTable: "Documents",
+                principalColumn: "Id");
+        }
+
+        /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
             // The foreign key goes before its index, since SQL Server may need that index to

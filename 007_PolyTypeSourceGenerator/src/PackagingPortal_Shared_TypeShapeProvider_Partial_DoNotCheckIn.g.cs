@@ -22,9 +22,9 @@ internal sealed partial class TypeShapeProvider_Shared_Common : SourceGenTypeSha
         {
             PropertiesFactory = __CreateProperties_PackSpecMaterial,
             ConstructorFactory = __CreateConstructor_PackSpecMaterial,
+            Provider = this,
         };
 
-        __type_1.Provider = this;
         return __type_1;
     }
 }

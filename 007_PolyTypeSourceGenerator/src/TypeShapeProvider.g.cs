@@ -3,14 +3,7 @@ namespace PolyType.SourceGenerator
 {
     internal sealed partial class TypeShapeProvider_Shared_Common : global::PolyType.SourceGenModel.SourceGenTypeShapeProvider
     {
-        public global::PolyType.ITypeShape<global::Shared.Common.Entities.Lot> Lot { get; }
-        public global::PolyType.ITypeShape<global::Shared.Common.Entities.HandlingUnit> HandlingUnit { get; }
-        public global::PolyType.ITypeShape<global::Shared.Common.Entities.Product> Product { get; }
-        public global::PolyType.ITypeShape<global::Shared.Common.Entities.ProductPackaging> ProductPackaging { get; }
         public global::PolyType.ITypeShape<decimal> Decimal { get; }
-        public global::PolyType.ITypeShape<global::Shared.Common.ValueObjects.StockLevel> StockLevel { get; }
-        public global::PolyType.ITypeShape<global::Shared.Common.Entities.UOM> UOM { get; }
-        public global::PolyType.ITypeShape<global::Shared.Common.Entities.Location> Location { get; }
 
         private global::PolyType.Abstractions.IParameterShape[] __CreateConstructorParameters_StockLevel() =>
             [

@@ -1,5 +1,4 @@
 using MudBlazor;
-using Server.Client.Extensions;
 using Shared.Common;
 using Shared.Common.Entities;
 using Shared.Common.Enums;

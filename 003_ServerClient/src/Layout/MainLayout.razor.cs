@@ -17,7 +17,6 @@ using Shared.Common.Entities;
 using Shared.Common.Models;
 using Shared.Events.Interfaces;
 using Shared.Interfaces;
-using Shared.Security.Entities;
 using Shared.Util;
 
 using System;

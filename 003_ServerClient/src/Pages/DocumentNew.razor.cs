@@ -4,10 +4,8 @@ using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 using MudBlazor;
 using Shared.Common.Entities;
-using Shared.Common.Extensions;
 using Shared.Common.Filters;
 using Shared.Common.Models;
-using Shared.Common.Util;
 using Shared.Common.ValueObjects;
 using Shared.Client.Interfaces;
 using Shared.Common.Validators;
@@ -495,17 +493,17 @@ namespace Server.Client.Pages
         {
             switch (DocumentModel.DocumentType.OperationType)
             {
-                case OperationType.Incoming:
+                case var t when t == OperationType.Incoming:
                     var valid = DocumentModel.Supplier != null && DocumentModel.DestinationLocation != null;
                     return valid;
 
-                case OperationType.Outgoing:
+                case var t when t == OperationType.Outgoing:
                     return DocumentModel.OriginLocation != null && DocumentModel.Customer != null;
 
-                case OperationType.Internal:
+                case var t when t == OperationType.Internal:
                     return DocumentModel.OriginLocation != null && DocumentModel.DestinationLocation != null;
 
-                case OperationType.External:
+                case var t when t == OperationType.External:
                     return DocumentModel.OriginLocation != null && DocumentModel.DestinationLocation != null && DocumentModel.Driver != null && DocumentModel.Vehicle != null;
 
                 default:

@@ -1,0 +1,5 @@
+namespace Shared.Ui.Interfaces;
+
+public interface IMessageDialogService
+{
+}

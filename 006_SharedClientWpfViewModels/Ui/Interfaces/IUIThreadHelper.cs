@@ -1,0 +1,6 @@
+namespace Shared.Ui.Interfaces;
+
+public interface IUIThreadHelper
+{
+    void RunOnUIThread(Action action);
+}

@@ -1,0 +1,7 @@
+namespace Shared.Client.Interfaces;
+
+public interface IAppHelperService
+{
+    /// <summary>This build's version.</summary>
+    Version RuntimeVersion { get; }
+}

@@ -1,0 +1,7 @@
+using Shared.Client.Interfaces;
+
+namespace Shared.Client.Services;
+
+public class DiagnosticsService : IDiagnosticsService
+{
+}

@@ -1,0 +1,10 @@
+// Forwards each call through IApiClient to the server (written by a script from the interface).
+using Shared.Client.Interfaces;
+using Shared.Interfaces;
+using static Shared.Client.Services.ApiClientExtensions;
+
+namespace Shared.Client.Services;
+
+public class HandlingUnitService : IHandlingUnitService
+{
+}

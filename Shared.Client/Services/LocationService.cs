@@ -1,0 +1,14 @@
+// Forwards each call through IApiClient to the server (written by a script from the interface).
+using Shared.Client.Interfaces;
+using Shared.Common.Entities;
+using Shared.Common.Filters;
+using Shared.Interfaces;
+using static Shared.Client.Services.ApiClientExtensions;
+
+namespace Shared.Client.Services;
+
+public class LocationService(IApiClient api) : ILocationService
+{
+    public Task<List<Location>> GetAllAsync(LocationFilter filter, string[]? includes = null) =>
+        api.CallAsync<List<Location>>(nameof(ILocationService), nameof(GetAllAsync), Arg(filter), Arg(includes));
+}

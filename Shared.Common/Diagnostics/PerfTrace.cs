@@ -1,0 +1,8 @@
+namespace Shared.Common.Diagnostics;
+
+public static class PerfTrace
+{
+    public class Entry
+    {
+    }
+}

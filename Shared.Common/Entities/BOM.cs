@@ -1,0 +1,7 @@
+namespace Shared.Common.Entities;
+
+public class BOM
+{
+    public Guid? Id { get; set; }
+    public decimal BaseQuantity { get; set; }
+}

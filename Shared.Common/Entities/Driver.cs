@@ -1,0 +1,9 @@
+namespace Shared.Common.Entities;
+
+public class Driver
+{
+    public Guid? Id { get; set; }
+    public string Name { get; set; } = string.Empty;
+    public Guid? VehicleId { get; set; }
+    public string? Code { get; set; }
+}

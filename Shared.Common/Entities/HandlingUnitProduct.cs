@@ -1,0 +1,6 @@
+namespace Shared.Common.Entities;
+
+public class HandlingUnitProduct
+{
+    public Guid? Id { get; set; }
+}

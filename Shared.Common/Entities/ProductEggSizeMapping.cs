@@ -1,0 +1,6 @@
+namespace Shared.Common.Entities;
+
+public class ProductEggSizeMapping
+{
+    public Guid? Id { get; set; }
+}

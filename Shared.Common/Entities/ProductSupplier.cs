@@ -1,0 +1,6 @@
+namespace Shared.Common.Entities;
+
+public class ProductSupplier
+{
+    public Guid? Id { get; set; }
+}

@@ -1,0 +1,10 @@
+namespace Shared.Common.Enums;
+
+public enum OperationTypeCode
+{
+    Reception,
+    Expedition,
+    InternalTransfer,
+    ExternalTransfer,
+    Production,
+}

@@ -1,0 +1,6 @@
+namespace Shared.Events.Interfaces;
+
+public interface IEntityEventStore
+{
+    void RegisterHandler<TEvent>(Action<TEvent> handler);
+}

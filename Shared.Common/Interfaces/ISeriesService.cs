@@ -1,0 +1,8 @@
+using Shared.Common.Entities;
+
+namespace Shared.Interfaces;
+
+public interface ISeriesService
+{
+    Task<List<Series>> GetAllAsync();
+}

@@ -1,0 +1,5 @@
+namespace Shared.Common.ValueObjects;
+
+public class CarrierType
+{
+}
