@@ -4,6 +4,8 @@ using Server.Hubs;
 using Shared.Data.DbContexts;
 
 var builder = WebApplication.CreateBuilder(args);
+// Serves Server.Client's files from the build output in every environment, not only Development.
+builder.WebHost.UseStaticWebAssets();
 
 // Database:Provider picks SQLite (the default) or SQL Server; each has its own migrations assembly.
 var provider = builder.Configuration["Database:Provider"] ?? "Sqlite";
@@ -28,6 +30,8 @@ using (var scope = app.Services.CreateScope())
 app.UseBlazorFrameworkFiles("/scan-terminal");
 app.UseStaticFiles();
 app.MapHub<ServiceHub>(ServiceHub.Path);
+// The scan terminal compares its own build version with this one and reloads when it is older.
+app.MapGet("/api/version", () => typeof(Program).Assembly.GetName().Version!.ToString());
 app.MapFallbackToFile("scan-terminal/{*path:nonfile}", "scan-terminal/index.html");
 
 app.Run();

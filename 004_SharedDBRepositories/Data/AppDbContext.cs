@@ -45,9 +45,11 @@ public class AppDbContext(DbContextOptions<AppDbContext> options) : DbContext(op
     public DbSet<ProductionRunProduct> ProductionRunProducts { get; set; }
     public DbSet<ProductionState> ProductionStates { get; set; }
     public DbSet<Series> Series { get; set; }
+    public DbSet<SequenceCounter> SequenceCounters { get; set; }
     public DbSet<StockTrackingType> StockTrackingTypes { get; set; }
     public DbSet<Supplier> Suppliers { get; set; }
     public DbSet<SupplierLayingHouse> SupplierLayingHouses { get; set; }
+    public DbSet<SupplierProductType> SupplierProductTypes { get; set; }
     public DbSet<Terminal> Terminals { get; set; }
     public DbSet<TerminalScreen> TerminalScreens { get; set; }
     public DbSet<TerminalType> TerminalTypes { get; set; }

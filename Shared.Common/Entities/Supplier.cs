@@ -6,4 +6,5 @@ public class Supplier
     public List<SupplierLayingHouse> SupplierLayingHouses { get; set; } = new();
     public string Name { get; set; } = string.Empty;
     public bool SuppliesEggs { get; set; }
+    public List<SupplierProductType> SupplierProductTypes { get; set; } = new();
 }

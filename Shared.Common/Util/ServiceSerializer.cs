@@ -12,7 +12,7 @@ namespace Shared.Common.Util;
 /// </summary>
 public static class ServiceSerializer
 {
-    private static readonly MessagePackSerializer Serializer = new()
+    internal static readonly MessagePackSerializer Serializer = new()
     {
         PreserveReferences = ReferencePreservationMode.AllowCycles,
         Converters = [new DateTimeConverter()],

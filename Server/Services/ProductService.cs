@@ -1,0 +1,8 @@
+using Shared.Interfaces;
+
+namespace Server.Services;
+
+/// <summary>Injected by the client but never called.</summary>
+public class ProductService : IProductService
+{
+}
