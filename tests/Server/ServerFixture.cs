@@ -20,8 +20,10 @@ public sealed class ServerFixture : IAsyncLifetime
     public async Task InitializeAsync()
     {
         _factory = new WebApplicationFactory<Program>().WithWebHostBuilder(b =>
-            b.UseSetting("ConnectionStrings:App", $"Data Source={_path};Pooling=False").UseSetting("Database:Provider", "Sqlite"));
-        _factory.UseKestrel(0);
+            b.UseSetting("ConnectionStrings:App", $"Data Source={_path};Pooling=False").UseSetting("Database:Provider", "Sqlite")
+                // A free port chosen at bind: UseKestrel(0) sets it only after the app may have bound the default 5000.
+                .UseSetting("urls", "http://127.0.0.1:0"));
+        _factory.UseKestrel();
         _factory.StartServer();
         Address = new Uri(_factory.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>()!.Addresses.First());
 

@@ -1,0 +1,50 @@
+using Shared.Common.Entities;
+using Tests.Server;
+
+namespace Tests.Pages;
+
+/// <summary>Job 4 through the real new-document page and its search dialogs.</summary>
+public class NewDocumentTests(ServerFixture server) : IClassFixture<ServerFixture>
+{
+    private static readonly Guid Order = new("B2000000-0000-4000-8000-000000000001");
+
+    [Fact]
+    public async Task NewExpeditionFromCustomerOrderCopiesItsLinesAndOpens()
+    {
+        await using var app = new TerminalApp(server, "Documents/EX/new", TerminalApp.Terminal);
+        app.WaitFor(() => Assert.Contains("Câmara de Expedição", app.Markup)); // the default origin
+        Assert.True(app.IsDisabled("Confirmar")); // no customer yet
+
+        async Task PickOrder()
+        {
+            await app.Click(".mud-grid-item", "Documento Origem", ".mud-field");
+            await app.Click(".mud-dialog .cursor-pointer", "EC-PDA1-000001");
+            app.WaitFor(() => Assert.False(app.IsDisabled("Confirmar")));
+        }
+        await PickOrder();
+        Assert.Contains("Supermercado Central", app.Markup);
+        Assert.Contains("Rua Principal 1, Lisboa", app.Markup); // the order's delivery address
+
+        // Clearing the customer drops the order too and turns Confirmar off again.
+        await app.Click(".mud-grid-item", "Cliente", "button");
+        app.WaitFor(() => Assert.True(app.IsDisabled("Confirmar")));
+        Assert.DoesNotContain("EC-PDA1-000001", app.Markup);
+        await PickOrder();
+
+        await app.Click("button", "Confirmar");
+        app.WaitFor(() => Assert.Matches("/scan-terminal/Documents/EX/EX-PDA1-\\d{6}$", app.Uri));
+        var barcode = app.Uri.Split('/')[^1];
+        app.WaitFor(() => Assert.Contains("Ovos L de ar livre (dúzia)", app.Markup)); // the document page shows the copied lines
+
+        var documents = await Sample.DocumentsAsync(server);
+        var id = (await documents.FindByBarcodeAsync(barcode))!.Id!.Value;
+        var saved = (await documents.FindByIdAsync(id, ["Customer", "OriginLocation", "DocumentLines"]))!;
+        Assert.Equal((Sample.Customer, Sample.ShipRoom), (saved.Customer!.Id!.Value, saved.OriginLocation!.Id!.Value));
+        var order = (await documents.FindByIdAsync(Order, ["DocumentLines"]))!.DocumentLines!.OrderBy(l => l.LineNumber).ToList();
+        Assert.Equal(order.Select(l => (l.LineNumber, 0m, l.Quantity, (Guid?)Order, (int?)l.LineNumber, l.Id, l.ProductId)),
+            saved.DocumentLines!.OrderBy(l => l.LineNumber)
+                .Select(l => (l.LineNumber, l.Quantity, l.OrderedQuantity, l.OriginDocumentId, l.OriginDocumentLineNumber, l.OriginDocumentLineId, l.ProductId)));
+        // The order keeps its own lines.
+        Assert.Equal([100m, 40m], order.Select(l => l.Quantity));
+    }
+}
