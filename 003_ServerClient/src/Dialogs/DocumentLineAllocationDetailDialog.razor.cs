@@ -223,6 +223,8 @@ public partial class DocumentLineAllocationDetailDialog
                 {
                     DocumentLineAllocation.Lot = null;
                 }
+                // A saved lot takes its instance in Lots, as the lot select compares by reference.
+                else DocumentLineAllocation.Lot = Lots.FirstOrDefault(x => x.Id == DocumentLineAllocation.Lot.Id) ?? DocumentLineAllocation.Lot;
             }
         }
         RefreshEggproducerCodes();
