@@ -25,13 +25,20 @@ public sealed class MigratedSqlite : IDisposable
 
     public void Migrate() { using var context = NewContext(); context.Database.Migrate(); }
 
-    public List<object?[]> Query(string sql)
+    /// <summary>Runs a query whose values are given as $0, $1, ….</summary>
+    public List<object?[]> Query(string sql, params object[] values)
     {
         using var context = NewContext();
         var connection = context.Database.GetDbConnection();
         connection.Open();
         using var command = connection.CreateCommand();
         command.CommandText = sql;
+        for (var i = 0; i < values.Length; i++)
+        {
+            var parameter = command.CreateParameter();
+            (parameter.ParameterName, parameter.Value) = ("$" + i, values[i]);
+            command.Parameters.Add(parameter);
+        }
         using var reader = command.ExecuteReader();
         var rows = new List<object?[]>();
         while (reader.Read())
@@ -43,7 +50,8 @@ public sealed class MigratedSqlite : IDisposable
         return rows;
     }
 
-    public void Execute(string sql) { using var context = NewContext(); context.Database.ExecuteSqlRaw(sql); }
+    /// <summary>Runs SQL whose values are given as {0}, {1}, ….</summary>
+    public void Execute(string sql, params object[] values) { using var context = NewContext(); context.Database.ExecuteSqlRaw(sql, values); }
 
     public void Dispose() => File.Delete(_path);
 }

@@ -26,7 +26,7 @@ public class SqliteMigrationTests
         {
             var table = entity.GetTableName();
             var model = Columns(entity.GetProperties().Select(p => (p.GetColumnName(), !p.IsNullable)));
-            var file = Columns(db.Query($"SELECT name, \"notnull\" FROM pragma_table_info('{table}')").Select(r => ((string)r[0]!, (long)r[1]! == 1)));
+            var file = Columns(db.Query("SELECT name, \"notnull\" FROM pragma_table_info($0)", table!).Select(r => ((string)r[0]!, (long)r[1]! == 1)));
             if (model != file) mismatches.Add($"{table}: model [{model}] file [{file}]");
             else _ = ((IQueryable<object>)typeof(DbContext).GetMethod(nameof(DbContext.Set), Type.EmptyTypes)!
                 .MakeGenericMethod(entity.ClrType).Invoke(context, null)!).ToList();
@@ -60,15 +60,15 @@ public class SqliteMigrationTests
     {
         using var db = new MigratedSqlite("20250603120009_PackSpecWarehouses");
         var open = DocumentStatus.OpenId.ToString().ToUpperInvariant();
-        db.Execute($"""
+        db.Execute("""
             INSERT INTO PackSpecs (Id) VALUES ('P0000000-0000-0000-0000-000000000001');
             INSERT INTO PackSpecMaterials (Id, LevelNumber, PackSpecId) VALUES
               ('M1', 1, 'P0000000-0000-0000-0000-000000000001'), ('M2', 1, 'P0000000-0000-0000-0000-000000000001'),
               ('M3', 2, 'P0000000-0000-0000-0000-000000000001');
-            INSERT INTO Documents (Id, Barcode, CreatedAt, Date, IsDeleted, DocumentStatusId) VALUES ('D1', 'RM1', '2025-05-01 10:00:00', '2025-05-02 00:00:00', 0, '{open}');
+            INSERT INTO Documents (Id, Barcode, CreatedAt, Date, IsDeleted, DocumentStatusId) VALUES ('D1', 'RM1', '2025-05-01 10:00:00', '2025-05-02 00:00:00', 0, {0});
             INSERT INTO EggGraders (Id, Name) VALUES ('G1', 'Calibradora 1');
             INSERT INTO Terminals (Id, Code, Name) VALUES ('T1', 'PDA1', 'Terminal 1');
-            """);
+            """, open);
 
         db.Migrate();
 
