@@ -457,9 +457,9 @@ public class DBInventoryRepository : IInventoryRepository
     {
         filter ??= new InventoryFilter();
 
-        // Neither this method nor the next one reads productIds; which products are returned is
-        // decided only by the filter.
-        var estoques = await CurrentStockByProductAndPackagingQuery(_dbContext, filter).ToListAsync();
+        // Only the requested products are returned, further narrowed by the filter; as in the next
+        // method, a requested product with no stock has no row.
+        var estoques = await CurrentStockByProductAndPackagingQuery(_dbContext, filter).Where(x => productIds.Contains(x.ProductId)).ToListAsync();
 
         var estoqueAgrupado = estoques.Select(x => new ProductQuantity
         {
@@ -475,7 +475,7 @@ public class DBInventoryRepository : IInventoryRepository
     {
         filter ??= new InventoryFilter();
 
-        var estoques = await CurrentStockByProductQuery(_dbContext, filter).ToListAsync();
+        var estoques = await CurrentStockByProductQuery(_dbContext, filter).Where(x => productIds.Contains(x.ProductId)).ToListAsync();
 
         // ToDictionary throws if the query returns the same ProductId twice, so it relies on the
         // query yielding one row per product.

@@ -125,12 +125,12 @@ public class InventoryTests(InventoryTests.Scenario scenario) : IClassFixture<In
     public async Task Stock_balance_and_current_stock_count_in_the_products_unit()
     {
         var balance = await Ask(r => r.GetStockBalanceAsync(scenario.Egg));
-        var perProduct = await Ask(r => r.GetCurrentStockForProductsAsync([scenario.Egg, scenario.EggM]));
+        // Each answers for the requested products alone.
+        var perProduct = await Ask(r => r.GetCurrentStockForProductsAsync([scenario.EggM]));
         var perPackaging = await Ask(r => r.GetCurrentStockForProductsAndPackagingsAsync([scenario.Egg]));
 
         Assert.Equal((84m, 24m, 5m, 12m), (balance.OnHand, balance.Incoming, balance.Outgoing, balance.InTransit));
-        Assert.Equal(new Dictionary<Guid, decimal> { [scenario.Egg] = 84m, [scenario.EggM] = 7m }, perProduct);
-        Assert.Equal([(scenario.Egg, (Guid?)null, 84m), (scenario.EggM, null, 7m)],
-            perPackaging.Select(q => (q.ProductId, q.ProductPackagingId, q.Quantity)).OrderBy(q => q.ProductId == scenario.EggM));
+        Assert.Equal(new Dictionary<Guid, decimal> { [scenario.EggM] = 7m }, perProduct);
+        Assert.Equal([(scenario.Egg, (Guid?)null, 84m)], perPackaging.Select(q => (q.ProductId, q.ProductPackagingId, q.Quantity)));
     }
 }
