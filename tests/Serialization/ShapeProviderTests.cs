@@ -66,6 +66,9 @@ public class ShapeProviderTests
         Assert.Equal("Armazém", copy.Location!.Name);
         Assert.Equal("Ovos L", copy.Product!.Name);
         Assert.Equal("dz", copy.UOM!.Name);
+        // The constructor shape names the twelve-argument constructor that it calls.
+        var constructor = ((PolyType.Abstractions.IObjectTypeShape)TypeShapeProvider_Shared_Common.Default.GetTypeShape(typeof(StockLevel))!).Constructor!;
+        Assert.Equal(12, constructor.MethodBase!.GetParameters().Length);
     }
 
     [Fact]
