@@ -151,13 +151,12 @@ public partial class ProductionPlanMapViewModel : ObservableObject
             .ThenBy(g => g.Uom?.Name ?? string.Empty)
             .ToList();
 
-        // 4) Huevo envasado del sistema de producción seleccionado, por producto y unidad de medida
+        // 4) Huevo envasado de todos los sistemas de producción, por producto y unidad de medida.
+        // Every option's count, not only the selected one's, rests on this stock.
         var productCustomers = (from d in docs
                                 from dl in (d.DocumentLines ?? new List<DocumentLine>())
                                 where dl.Product?.ProductType?.Code == "packagedegg" &&
-                                dl.Product.EggProductionSystemId != null &&
-                                dl.Product.EggProductionSystemId ==
-                                this.SelectedEggProductionSystemOption?.Item?.Id
+                                dl.Product.EggProductionSystemId != null
                                 select dl)
             .GroupBy(dl => new { ProductId = dl.Product!.Id, UomId = dl.UOM?.Id })
             .Select(g => new
@@ -215,7 +214,7 @@ public partial class ProductionPlanMapViewModel : ObservableObject
                 Product = g.Product!,
                 Uom = g.Uom!,
                 OrderedQuantity = g.TotalQuantity,
-                QuantityInStock = availableStock,
+                QuantityInStock = quantityInStock,
                 QuantityToProduce = quantityToProduce,
                 CustomerBreakdown = breakdown!
             });
@@ -224,15 +223,22 @@ public partial class ProductionPlanMapViewModel : ObservableObject
         return resultados;
     }
 
+    private int _refreshVersion;
+
     private async Task RefreshDocumentsAsync()
     {
+        // Refreshes are not awaited and can overlap: only the newest one shows its rows, so an
+        // older one that finishes later cannot bring back a previous selection.
+        var version = Interlocked.Increment(ref _refreshVersion);
         var items = await this.GetItems();
+        if (version != _refreshVersion) return;
 
         // Per-system totals are built before the selection filter below, so every option shows its
-        // own count whatever is selected. Every product must have an EggProductionSystemId, or
-        // this throws. The counts are sums of quantity still to produce, not of quantity ordered.
+        // own count whatever is selected. A product without an EggProductionSystemId counts under
+        // Guid.Empty, which no option has, so it reaches only the overall total. The counts are
+        // sums of quantity still to produce, not of quantity ordered.
         var orderedQuantityByEggProductionSystem = items
-            .GroupBy(x => x.Product.EggProductionSystemId!.Value)
+            .GroupBy(x => x.Product.EggProductionSystemId ?? Guid.Empty)
             .ToDictionary(g => g.Key, g => g.Sum(x => x.QuantityToProduce));
 
         var totalOrderedQuantity = orderedQuantityByEggProductionSystem.Sum(x => x.Value);
