@@ -60,6 +60,18 @@ public class AllocationTests(ServerFixture server) : IClassFixture<ServerFixture
     }
 
     [Fact]
+    public async Task ReceptionAllocationWithoutLotOpensWithTheLotFields()
+    {
+        var line = Sample.Line(1, Sample.RawEgg, Sample.Unit, 0);
+        line.DocumentLineAllocations.Add(new DocumentLineAllocation { Product = line.Product, ProductId = Sample.RawEgg, UOM = line.UOM, UOMFactor = 1, Quantity = 10 });
+        var barcode = await Sample.SaveAsync(server, Sample.New(Sample.Rm, null, line));
+        await using var app = new TerminalApp(server, $"Documents/RM/{barcode}", TerminalApp.Terminal);
+        await app.Click(".mud-card .mt-1", "10", ".fa-pen-to-square");
+        app.WaitFor(() => Assert.Contains("Código de Produtor", app.Text(".mud-dialog")));
+        Assert.Contains("Data de Postura", app.Text(".mud-dialog"));
+    }
+
+    [Fact]
     public async Task CancelledEditIsUndoneAndDeleteRecalculatesAndSavesTheLine()
     {
         var line = Sample.Line(1, Sample.EggsM, Sample.Dozen, 20);

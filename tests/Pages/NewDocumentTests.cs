@@ -1,3 +1,5 @@
+using Bunit;
+using Microsoft.AspNetCore.Components.Web;
 using Shared.Common.Entities;
 using Tests.Server;
 
@@ -46,5 +48,28 @@ public class NewDocumentTests(ServerFixture server) : IClassFixture<ServerFixtur
                 .Select(l => (l.LineNumber, l.Quantity, l.OrderedQuantity, l.OriginDocumentId, l.OriginDocumentLineNumber, l.OriginDocumentLineId, l.ProductId)));
         // The order keeps its own lines.
         Assert.Equal([100m, 40m], order.Select(l => l.Quantity));
+    }
+
+    [Fact]
+    public async Task ExternalTransferOffersTheStockLocationsOfOtherWarehouses()
+    {
+        // Beside the sample's warehouse: a stock location with no warehouse, and a warehouse with one stock location.
+        const string StockType = "A3000000-0000-4000-8000-000000000002", StoreType = "A3000000-0000-4000-8000-000000000001";
+        const string North = "C4000000-0000-4000-8000-000000000002";
+        await server.ExecuteAsync("INSERT INTO Locations (Id, Name, ParentId, TypeId, CanStoreFinishedProducts, IsVirtual) VALUES " +
+            "($dock, $dockName, NULL, $stock, 0, 0), ($north, $northName, NULL, $store, 0, 0), ($room, $roomName, $north, $stock, 0, 0)",
+            ("$dock", "C4000000-0000-4000-8000-000000000001"), ("$dockName", "Cais de Carga"), ("$stock", StockType), ("$store", StoreType),
+            ("$north", North), ("$northName", "Armazém Norte"), ("$room", "C4000000-0000-4000-8000-000000000003"), ("$roomName", "Câmara Norte"));
+
+        await using var app = new TerminalApp(server, "Documents/GT/new", TerminalApp.Terminal);
+        // A select opens on mouse down.
+        Task Open(string label) => app.Cut.InvokeAsync(() => app.Cut.FindAll(".mud-grid-item").First(e => e.TextContent.Contains(label))
+            .QuerySelector(".mud-select .mud-input-control")!.MouseDownAsync(new MouseEventArgs()));
+        app.WaitFor(() => Assert.Contains("Armazem Destino", app.Markup));
+        await Open("Armazem Origem");
+        await app.Click(".mud-popover-open .mud-list-item", "Câmara de Ovo Cru");
+        await Open("Armazem Destino");
+        app.WaitFor(() => Assert.Equal(["Armazém Norte", "Câmara Norte"], app.Cut.FindAll(".mud-popover-open .mud-list-item").Select(i => i.TextContent.Trim())));
+        Assert.DoesNotContain("Erro interno", app.Markup);
     }
 }

@@ -1,7 +1,11 @@
+using System.Reflection;
 using System.Text.Json;
 using Bunit;
 using MudBlazor;
 using Microsoft.Extensions.DependencyInjection;
+using Shared.Client.Services;
+using Shared.Common.Entities;
+using Shared.Events;
 using Tests.Server;
 
 namespace Tests.Pages;
@@ -70,5 +74,9 @@ public class TerminalAndListTests(ServerFixture server) : IClassFixture<ServerFi
         await app.Scan(barcode);
         app.WaitFor(() => Assert.EndsWith($"/scan-terminal/Documents/RM/{barcode}", app.Uri));
         app.WaitFor(() => Assert.Contains($"RM {barcode}", app.Markup));
+        // The list it left no longer listens for document changes.
+        var handlers = typeof(EntityEventStore).GetField("_handlers", BindingFlags.NonPublic | BindingFlags.Instance)!
+            .GetValue(app.Services.GetRequiredService<EntityEventStore>())!;
+        Assert.DoesNotContain(((IEnumerable<(Type EventType, Delegate, Action<object>)>)handlers), h => h.EventType == typeof(EntityChangedEvent<Document, Guid>));
     }
 }

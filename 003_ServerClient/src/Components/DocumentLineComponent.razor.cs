@@ -364,10 +364,9 @@ namespace Server.Client.Components
 
         protected void AddRemainingQuantity(DocumentLineAllocationModel documentLineAllocation)
         {
-            // The allocation's quantity is replaced with the line's full ordered quantity. It is
-            // not added to, and other allocations are not taken into account. The line total is
-            // then rebuilt from all allocations.
-            documentLineAllocation.Quantity = DocumentLine.OrderedQuantity;
+            // What the line still lacks of its ordered quantity, counting all its allocations, is
+            // added to this allocation. The line total is then rebuilt from all allocations.
+            documentLineAllocation.Quantity += RemainingQuantity;
             DocumentLine.RecalculateQuantity();
         }
 

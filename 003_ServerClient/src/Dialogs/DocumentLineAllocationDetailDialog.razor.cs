@@ -227,6 +227,12 @@ public partial class DocumentLineAllocationDetailDialog
                 else DocumentLineAllocation.Lot = Lots.FirstOrDefault(x => x.Id == DocumentLineAllocation.Lot.Id) ?? DocumentLineAllocation.Lot;
             }
         }
+        // Other documents describe a new lot, so a lot-tracked allocation without one gets an empty
+        // lot of the product type's lot type for the lot fields to fill.
+        else if (DocumentLineAllocation.Product.StockTrackingType.Code == "lot")
+        {
+            DocumentLineAllocation.Lot ??= new Lot { LotType = DocumentLineAllocation.Product.ProductType?.LotType };
+        }
         RefreshEggproducerCodes();
         OriginalQuantity = DocumentLine.OrderedQuantity == 0?DocumentLineAllocation.Quantity: DocumentLine.OrderedQuantity;
         

@@ -25,7 +25,7 @@ using System.Threading.Tasks;
 
 namespace Server.Client.Layout
 {
-    public partial class MainLayout
+    public partial class MainLayout : IDisposable
     {
         [Inject] private ISnackbar snackbar { get; set; } = default!;
         [Inject] private ITerminalService terminalService { get; set; } = default!;
@@ -48,6 +48,7 @@ namespace Server.Client.Layout
 
         private bool isInitializing = true;
         private DotNetObjectReference<MainLayout>? _objRef;
+        private Action<Shared.Events.EntityChangedEvent<Terminal, Guid>> terminalChangedHandler = default!;
         [JSInvokable]
         public void OnGlobalPaste(string text)
         {
@@ -83,11 +84,13 @@ namespace Server.Client.Layout
             await JSRuntime.InvokeVoidAsync("globalKeyListener.init", _objRef);
             Console.WriteLine($"MainLayout.OnInitializedAsync");
             var uri = new Uri(NavigationManager.Uri);
-            EntityEventStore.RegisterHandler<Shared.Events.EntityChangedEvent<Terminal, Guid>>(evt =>
+            EntityEventStore.RegisterHandler(terminalChangedHandler = async evt =>
             {
-                // Only changes to the terminal currently shown trigger a reload.
+                // Only changes to the terminal currently shown trigger a reload. It runs on the
+                // renderer's context, and a failed lookup is shown instead of being lost.
                 if (CurrentTerminal == null || CurrentTerminal.Id != evt.EntityId) return;
-                RefreshTerminal();
+                try { await InvokeAsync(RefreshTerminal); }
+                catch (Exception ex) { snackbar.Add("Erro ao atualizar terminal: " + ex.Message, Severity.Error, c => c.SnackbarVariant = Variant.Filled); }
             });
             layoutService.OnStateChanged += HandleStateChanged;
             Guid? terminalId = await localStorage.GetItemAsync<Guid?>("terminalId");
@@ -260,11 +263,16 @@ namespace Server.Client.Layout
             }
         }
         /// <summary>
-        /// Unhooks the handler so the service stops calling into a disposed layout.
+        /// Unhooks the handlers so the services stop calling into a disposed layout, and releases
+        /// the reference handed to the JS key listener.
         /// </summary>
         public void Dispose()
         {
             layoutService.OnStateChanged -= HandleStateChanged;
+            EntityEventStore.UnregisterHandler(terminalChangedHandler);
+            ApiClient.Connected -= OnConnected;
+            ApiClient.Disconnected -= OnDisconnected;
+            _objRef?.Dispose();
         }
     }
 }

@@ -46,6 +46,7 @@ public class DocumentList : ComponentBase, IDisposable
     private List<Document> previousDocuments;
     private DocumentType documentType;
     private bool isSettingsOpen;
+    private Action<Shared.Events.EntityChangedEvent<Document, Guid>> documentChangedHandler;
 
     private string Title => documentType?.Description ?? "Loading";
 
@@ -230,8 +231,8 @@ public class DocumentList : ComponentBase, IDisposable
 
         // Any change event for a Document triggers a reload of both lists. InvokeAsync moves the
         // reload and re-render onto the renderer's context, because the event can be raised from
-        // outside it.
-        EntityEventStore.RegisterHandler<Shared.Events.EntityChangedEvent<Document, Guid>>(_ =>
+        // outside it. The handler is removed again in Dispose.
+        EntityEventStore.RegisterHandler(documentChangedHandler = _ =>
         {
             InvokeAsync(async () =>
             {
@@ -384,8 +385,9 @@ public class DocumentList : ComponentBase, IDisposable
 
     public void Dispose()
     {
-        // Unsubscribing keeps the layout service from holding this page and sending it barcodes
-        // after the user has navigated away.
+        // Unsubscribing keeps the layout service and the event store from holding this page and
+        // sending it barcodes or document changes after the user has navigated away.
         LayoutService.OnTextInputAction -= HandleTextInputAction;
+        EntityEventStore.UnregisterHandler(documentChangedHandler);
     }
 }

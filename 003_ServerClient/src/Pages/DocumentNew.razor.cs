@@ -288,10 +288,10 @@ namespace Server.Client.Pages
 
 
                     // External destinations are every location under a different parent. A
-                    // location whose ParentId is null passes this filter, so Parent! can throw
-                    // here. The catch below turns that into a snackbar.
+                    // location with no parent has no group to be listed under, so it is left out,
+                    // as for Incoming.
                     DestinationLocations = allowedLocations2
-                        .Where(l => l.ParentId != DocumentModel.OriginLocation.ParentId)
+                        .Where(l => l.Parent != null && l.ParentId != DocumentModel.OriginLocation.ParentId)
                         .GroupBy(l => l.Parent!.Id)
                         .ToDictionary(
                             g => g.First().Parent!,

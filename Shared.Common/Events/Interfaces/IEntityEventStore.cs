@@ -3,4 +3,5 @@ namespace Shared.Events.Interfaces;
 public interface IEntityEventStore
 {
     void RegisterHandler<TEvent>(Action<TEvent> handler);
+    void UnregisterHandler<TEvent>(Action<TEvent> handler);
 }
