@@ -18,7 +18,7 @@ using Tests.Server;
 namespace Tests.Pages;
 
 /// <summary>
-/// The scan-terminal app in bUnit with the services 003_ServerClient/Program.cs registers; its page address is on the
+/// The scan-terminal app in bUnit with the services Server.Client/Program.cs registers; its page address is on the
 /// test server, so the layout's real ApiClient connects there. JS runs loose; local storage answers "terminalId".
 /// </summary>
 public sealed class TerminalApp : BunitContext
