@@ -18,13 +18,11 @@ internal sealed partial class TypeShapeProvider_Shared_Common : SourceGenTypeSha
 
     private ITypeShape<global::Shared.Common.Entities.PackSpecMaterial> __Create_PackSpecMaterial()
     {
-        var __type_1 = new SourceGenObjectTypeShape<global::Shared.Common.Entities.PackSpecMaterial>
+        return new SourceGenObjectTypeShape<global::Shared.Common.Entities.PackSpecMaterial>
         {
             PropertiesFactory = __CreateProperties_PackSpecMaterial,
             ConstructorFactory = __CreateConstructor_PackSpecMaterial,
             Provider = this,
         };
-
-        return __type_1;
     }
 }

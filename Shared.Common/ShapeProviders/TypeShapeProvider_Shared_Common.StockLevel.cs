@@ -17,16 +17,14 @@ namespace PolyType.SourceGenerator
             // The property and constructor lists are passed as factories rather than built here.
             // Each property shape reads StockLevel to get its DeclaringType, so building them
             // inside this method would re-enter the getter before the field is set.
-            var objectInfo = new global::PolyType.SourceGenModel.SourceGenObjectTypeShape<global::Shared.Common.ValueObjects.StockLevel>
+            // The property shapes cast this object to IObjectTypeShape of StockLevel through the
+            // StockLevel getter, so it must stay an object shape.
+            return new global::PolyType.SourceGenModel.SourceGenObjectTypeShape<global::Shared.Common.ValueObjects.StockLevel>
             {
                 Provider = this,
                 PropertiesFactory = __CreateProperties_StockLevel,
                 ConstructorFactory = __CreateConstructor_StockLevel,
             };
-
-            // The property shapes cast this object to IObjectTypeShape of StockLevel through the
-            // StockLevel getter, so it must stay an object shape.
-            return objectInfo;
         }
 
         /// <summary>
