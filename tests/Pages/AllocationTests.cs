@@ -5,7 +5,7 @@ using Tests.Server;
 
 namespace Tests.Pages;
 
-/// <summary>Jobs 5 and 6 through the real document page, DocumentLineComponent and DocumentLineAllocationDetailDialog.</summary>
+/// <summary>The document page and its allocation dialog through the real page, DocumentLineComponent and DocumentLineAllocationDetailDialog.</summary>
 public class AllocationTests(ServerFixture server) : IClassFixture<ServerFixture>
 {
     private static readonly string[] Includes = ["DocumentLines.DocumentLineAllocations.Lot", "DocumentLines.DocumentLineAllocations.UOM",

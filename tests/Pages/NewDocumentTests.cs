@@ -5,7 +5,7 @@ using Tests.Server;
 
 namespace Tests.Pages;
 
-/// <summary>Job 4 through the real new-document page and its search dialogs.</summary>
+/// <summary>A new document through the real new-document page and its search dialogs.</summary>
 public class NewDocumentTests(ServerFixture server) : IClassFixture<ServerFixture>
 {
     private static readonly Guid Order = new("B2000000-0000-4000-8000-000000000001");

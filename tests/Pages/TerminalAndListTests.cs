@@ -10,7 +10,7 @@ using Tests.Server;
 
 namespace Tests.Pages;
 
-/// <summary>Jobs 2 and 3 through the real layout and document list against the test server.</summary>
+/// <summary>The terminal and the document list through the real layout and document list against the test server.</summary>
 public class TerminalAndListTests(ServerFixture server) : IClassFixture<ServerFixture>
 {
     [Fact]

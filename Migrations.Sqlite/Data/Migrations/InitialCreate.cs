@@ -10,7 +10,7 @@ using Shared.DB.Util;
 namespace Migrations.Sqlite.Data.Migrations;
 
 /// <summary>
-/// The schema before the seed's migrations, with the reference rows that code looks up by code or
+/// The schema before the later migrations, with the reference rows that code looks up by code or
 /// Id. Table lists follow <see cref="MigrationTables"/>.
 /// </summary>
 [DbContext(typeof(AppDbContext))]
@@ -21,7 +21,7 @@ public partial class InitialCreate : Migration
     internal const string NewGuidSql = "upper(hex(randomblob(4)) || '-' || hex(randomblob(2)) || '-4' || substr(hex(randomblob(2)), 2) || '-' "
         + "|| substr('89AB', 1 + abs(random()) % 4, 1) || substr(hex(randomblob(2)), 2) || '-' || hex(randomblob(6)))";
 
-    // The tables as they stood: four as the seed migrations leave them, then all before the first seed migration.
+    // The tables as they stood: four as the later migrations leave them, then all before the first of those.
     internal const string PackSpecWarehousesTable = "PackSpecWarehouses: Id Guid, LocationId Guid? > Locations, PackSpecId Guid? > PackSpecs";
     internal const string PackSpecLevelsTable = "PackSpecLevels: Id Guid, LevelNumber int, PackSpecId Guid? > PackSpecs";
     internal const string PackSpecMaterialsTable = "PackSpecMaterials: Id Guid, PackSpecLevelId Guid? > PackSpecLevels";
