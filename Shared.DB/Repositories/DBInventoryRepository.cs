@@ -191,10 +191,10 @@ public class DBInventoryRepository : IInventoryRepository
 
     public async Task<List<StockLevel>> GetNormalizedStockLevelsAsync(InventoryFilter? filter = null, bool includeNegative = true)
     {
-        var list = await GetStockLevelsCoreAsync(filter);
+        var stockLevels = await GetStockLevelsCoreAsync(filter);
 
         // Agrupa por TUDO exceto unidade → normaliza TUDO para base do produto (manga = 1000 unidades)
-        var normalized = list
+        var normalized = stockLevels
             .GroupBy(sl => new { ProductId = sl.Product.Id, ProductPackagingId = sl.ProductPackaging?.Id, HandlingUnitId = sl.HandlingUnit?.Id, LotId = sl.Lot?.Id, LocationId = sl.Location.Id, BaseUOMId = sl.BaseUOM.Id })
             .Select(g =>
             {
@@ -327,7 +327,7 @@ public class DBInventoryRepository : IInventoryRepository
             // packaging quantity when a packaging is set (no packaging counts as 1). The result
             // replaces Quantity on the item, so after this loop Quantity no longer holds the
             // stored value.
-            var qtyInMovementUnit = item.Quantity
+            var qtyInProductUnit = item.Quantity
                 * item.UOMFactor
                 / item.ProductUOM.Factor
                 * (item.ProductPackaging != null ? item.ProductPackaging.Quantity : 1m);
@@ -335,16 +335,16 @@ public class DBInventoryRepository : IInventoryRepository
             // Running totals accumulate over the whole ordered list, including rows before
             // StartDate, so the first row kept after trimming still carries the balance of
             // everything earlier.
-            total += qtyInMovementUnit;
+            total += qtyInProductUnit;
 
             // Every status except NonAvailable counts toward the running available figure.
             if (item.Status != StockStatus.NonAvailable)
-                available += qtyInMovementUnit;
+                available += qtyInProductUnit;
 
             // UOM is overwritten with the product's unit so the displayed unit matches the
             // converted Quantity.
             item.UOM = item.ProductUOM;
-            item.Quantity = qtyInMovementUnit;
+            item.Quantity = qtyInProductUnit;
             item.Available = available;
             item.Total = total;
         }
