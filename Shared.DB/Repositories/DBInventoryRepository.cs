@@ -419,9 +419,9 @@ public class DBInventoryRepository : IInventoryRepository
             .Where(dl => dl.IsDeleted == false && dl.Document.IsDeleted == false)
             .Where(dl => dl.ProductId == productId)
             .Where(dl => dl.Document != null && dl.Document.DocumentStatus != null && dl.Document.DocumentType != null)
-            .Where(dla => dla.Document.DocumentType.DocumentTypeDocumentStatusMappings
+            .Where(dl => dl.Document.DocumentType.DocumentTypeDocumentStatusMappings
                 .Any(mapping =>
-                    mapping.DocumentStatusId == dla.Document.DocumentStatus.Id
+                    mapping.DocumentStatusId == dl.Document.DocumentStatus.Id
                     && mapping.MovesOutgoing))
 
             .SumAsync(dl => (dl.Quantity * dl.UOMFactor) / dl.Product.UOM.Factor);
@@ -432,9 +432,9 @@ public class DBInventoryRepository : IInventoryRepository
             .Where(dl => dl.IsDeleted == false && dl.Document.IsDeleted == false)
             .Where(dl => dl.ProductId == productId)
             .Where(dl => dl.Document != null && dl.Document.DocumentStatus != null && dl.Document.DocumentType != null)
-            .Where(dla => dla.Document.DocumentType.DocumentTypeDocumentStatusMappings
+            .Where(dl => dl.Document.DocumentType.DocumentTypeDocumentStatusMappings
                 .Any(mapping =>
-                    mapping.DocumentStatusId == dla.Document.DocumentStatus.Id
+                    mapping.DocumentStatusId == dl.Document.DocumentStatus.Id
                     && mapping.MovesIncoming))
             .SumAsync(dl => (dl.Quantity * dl.UOMFactor) / dl.Product.UOM.Factor);
 
@@ -444,9 +444,9 @@ public class DBInventoryRepository : IInventoryRepository
                 .Where(dl => dl.IsDeleted == false && dl.Document.IsDeleted == false)
                 .Where(dl => dl.ProductId == productId)
                 .Where(dl => dl.Document != null && dl.Document.DocumentStatus != null && dl.Document.DocumentStatus.Code == "in_transit" && dl.Document.DocumentType != null)
-                .Where(dla => dla.Document.DocumentType.DocumentTypeDocumentStatusMappings
+                .Where(dl => dl.Document.DocumentType.DocumentTypeDocumentStatusMappings
                     .Any(mapping =>
-                        mapping.DocumentStatusId == dla.Document.DocumentStatus.Id
+                        mapping.DocumentStatusId == dl.Document.DocumentStatus.Id
                         && mapping.MovesStockOut))
                 .SumAsync(dl => (dl.Quantity * dl.UOMFactor) / dl.Product.UOM.Factor);
 
