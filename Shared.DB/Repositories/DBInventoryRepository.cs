@@ -461,14 +461,12 @@ public class DBInventoryRepository : IInventoryRepository
         // method, a requested product with no stock has no row.
         var estoques = await CurrentStockByProductAndPackagingQuery(_dbContext, filter).Where(x => productIds.Contains(x.ProductId)).ToListAsync();
 
-        var estoqueAgrupado = estoques.Select(x => new ProductQuantity
+        return estoques.Select(x => new ProductQuantity
         {
             ProductId = x.ProductId,
             ProductPackagingId = x.ProductPackagingId,
             Quantity = x.TotalStock
         }).ToList();
-
-        return estoqueAgrupado;
     }
 
     public async Task<Dictionary<Guid, decimal>> GetCurrentStockForProductsAsync(List<Guid> productIds, InventoryFilter? filter = null)
