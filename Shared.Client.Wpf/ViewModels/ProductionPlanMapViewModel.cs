@@ -153,11 +153,11 @@ public partial class ProductionPlanMapViewModel : ObservableObject
 
         // 4) Huevo envasado de todos los sistemas de producción, por producto y unidad de medida.
         // Every option's count, not only the selected one's, rests on this stock.
-        var productCustomers = (from d in docs
-                                from dl in (d.DocumentLines ?? new List<DocumentLine>())
-                                where dl.Product?.ProductType?.Code == "packagedegg" &&
-                                dl.Product.EggProductionSystemId != null
-                                select dl)
+        var packagedEggByProductAndUom = (from d in docs
+                                          from dl in (d.DocumentLines ?? new List<DocumentLine>())
+                                          where dl.Product?.ProductType?.Code == "packagedegg" &&
+                                          dl.Product.EggProductionSystemId != null
+                                          select dl)
             .GroupBy(dl => new { ProductId = dl.Product!.Id, UomId = dl.UOM?.Id })
             .Select(g => new
             {
@@ -168,7 +168,7 @@ public partial class ProductionPlanMapViewModel : ObservableObject
             .ToList();
 
         // 4.5) Inventario disponible por producto
-        var productIds = productCustomers
+        var productIds = packagedEggByProductAndUom
             .Select(g => g.Product!.Id!.Value)
             .Distinct()
             .ToList();
