@@ -237,11 +237,11 @@ public partial class ProductionPlanMapViewModel : ObservableObject
         // own count whatever is selected. A product without an EggProductionSystemId counts under
         // Guid.Empty, which no option has, so it reaches only the overall total. The counts are
         // sums of quantity still to produce, not of quantity ordered.
-        var orderedQuantityByEggProductionSystem = items
+        var quantityToProduceByEggProductionSystem = items
             .GroupBy(x => x.Product.EggProductionSystemId ?? Guid.Empty)
             .ToDictionary(g => g.Key, g => g.Sum(x => x.QuantityToProduce));
 
-        var totalOrderedQuantity = orderedQuantityByEggProductionSystem.Sum(x => x.Value);
+        var totalQuantityToProduce = quantityToProduceByEggProductionSystem.Sum(x => x.Value);
 
         var selectedEggProductionSystemId = this.SelectedEggProductionSystemOption?.Item?.Id;
         // Only the displayed rows are filtered, and the option counts computed above stay
@@ -261,11 +261,11 @@ public partial class ProductionPlanMapViewModel : ObservableObject
             {
                 if (eps.Item == null)
                 {
-                    eps.Count = totalOrderedQuantity;
+                    eps.Count = totalQuantityToProduce;
                 }
                 else
                 {
-                    eps.Count = orderedQuantityByEggProductionSystem.TryGetValue(eps.Item.Id!.Value, out var count)
+                    eps.Count = quantityToProduceByEggProductionSystem.TryGetValue(eps.Item.Id!.Value, out var count)
                         ? count
                         : 0;
                 }
