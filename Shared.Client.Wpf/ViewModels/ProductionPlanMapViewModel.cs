@@ -117,12 +117,11 @@ public partial class ProductionPlanMapViewModel : ObservableObject
     private async Task<List<ProductionPlanItem>> GetItems()
     {
         // 1) Obtener documentos pendientes de entrega con filtro de fecha (fecha compromiso)
-        var documentService = this._documentService;
         // The date is read once so the whole calculation uses a single value even if the selection
         // changes meanwhile.
         var selectedDate = this.SelectedDate;
 
-        var docs = await DocumentUtil.GetUnsentCustomerOrders(documentService, selectedDate);
+        var docs = await DocumentUtil.GetUnsentCustomerOrders(_documentService, selectedDate);
 
         // 2) Aplanar documentos+líneas en tuplas para facilitar agrupación
         var lineInfos =
