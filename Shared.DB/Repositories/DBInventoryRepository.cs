@@ -1,5 +1,4 @@
 using Data.Entities.Enums;
-using Data.Entities.Workflow;
 using Microsoft.EntityFrameworkCore;
 using Shared.Common.Entities;
 using Shared.Common.Filters;
@@ -267,9 +266,9 @@ public class DBInventoryRepository : IInventoryRepository
         var query = BuildMovementQuery(_dbContext, filter)
             .OrderBy(m => m.Date) // 1. Cronologia Primária (Data já deve vir no filtro inicial)
             .ThenBy(m => // 2. REGRA: Entrada Externa < OE < TE
-                (m.LocationId != Location.InTransitId && m.Direction == MovimentDirection.Input) ? 0 : // Entrada Externa
-                (m.LocationId == Location.InTransitId && m.Direction == MovimentDirection.Output) ? 1 : // OUT do OE/TE
-                (m.LocationId == Location.InTransitId && m.Direction == MovimentDirection.Input) ? 2 : // IN do OE/TE
+                (m.LocationId != Location.InTransitId && m.Direction == StockMovementDirection.Input) ? 0 : // Entrada Externa
+                (m.LocationId == Location.InTransitId && m.Direction == StockMovementDirection.Output) ? 1 : // OUT do OE/TE
+                (m.LocationId == Location.InTransitId && m.Direction == StockMovementDirection.Input) ? 2 : // IN do OE/TE
                 3 // Saída Final (Venda/Lote)
             )
             .Select(movement => new StockMovement
@@ -313,7 +312,7 @@ public class DBInventoryRepository : IInventoryRepository
 
         // The stopwatch is read before the query executes, so this figure covers only building the
         // query, not fetching or loading.
-        Console.WriteLine($"InventoryRepository.GetHandlingUnitsInLocationAsync took {sw.ElapsedMilliseconds} ms");
+        Console.WriteLine($"InventoryRepository.GetStockHistoryAsync took {sw.ElapsedMilliseconds} ms");
 
         var stockHistoryList = await query.ToListAsync();
         await EfNoTrackingGraphLoader.LoadAsync(_dbContext, stockHistoryList, includes, CancellationToken.None);
