@@ -23,14 +23,14 @@ namespace Server.Client.Components
             __builder.OpenComponent<MudBlazor.MudCard>(0);
             // Unmatched attributes given by the parent are spread onto the card, and the explicit
             // Class and Style set after them take precedence.
-            __builder.AddMultipleAttributes(1, Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<string, object>>>((System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<string, object>>)AdditionalAttributes));
-            __builder.AddComponentParameter(2, "Class", (object)"mb-1 rounded-0");
+            __builder.AddMultipleAttributes(1, Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<string, object>>>(AdditionalAttributes));
+            __builder.AddComponentParameter(2, "Class", "mb-1 rounded-0");
             // The border shows which line is selected. The parent owns the selection through
             // IsSelected.
-            __builder.AddComponentParameter(3, "Style", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(IsSelected ? "border: 2px solid gray" : ""));
+            __builder.AddComponentParameter(3, "Style", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(IsSelected ? "border: 2px solid gray" : ""));
             __builder.AddAttribute(4, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) => {
                 __builder2.OpenComponent<MudBlazor.MudCardContent>(5);
-                __builder2.AddComponentParameter(6, "Style", (object)"padding: 5px");
+                __builder2.AddComponentParameter(6, "Style", "padding: 5px");
                 __builder2.AddAttribute(7, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) => {
                     __builder3.OpenElement(8, "div");
                     __builder3.AddAttribute(9, "class", "d-flex align-center justify-space-between");
@@ -51,9 +51,9 @@ namespace Server.Client.Components
                     if (!(IsViewMode))
                     {
                         __builder3.OpenComponent<MudBlazor.MudButton>(18);
-                        __builder3.AddComponentParameter(19, "onclick", (object)Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>((object)this, new System.Func<System.Threading.Tasks.Task>(HandleAddDocumentLineAllocationClick)));
-                        __builder3.AddComponentParameter(20, "Style", (object)"min-width: 35px; height: 35px");
-                        __builder3.AddComponentParameter(21, "Class", (object)"rounded-0");
+                        __builder3.AddComponentParameter(19, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, new System.Func<System.Threading.Tasks.Task>(HandleAddDocumentLineAllocationClick)));
+                        __builder3.AddComponentParameter(20, "Style", "min-width: 35px; height: 35px");
+                        __builder3.AddComponentParameter(21, "Class", "rounded-0");
                         __builder3.AddAttribute(22, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder4) => {
                             __builder4.AddMarkupContent(23, "<i class=\"fa-sharp fa-light fa-plus\"></i>");
                         }
@@ -215,18 +215,18 @@ namespace Server.Client.Components
                             if (OperationType.Code == OperationTypeCode.Reception)
                             {
                                 __builder3.OpenComponent<MudBlazor.MudButton>(82);
-                                __builder3.AddComponentParameter(83, "Variant", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MudBlazor.Variant>(MudBlazor.Variant.Filled));
-                                __builder3.AddComponentParameter(84, "Size", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MudBlazor.Size>(MudBlazor.Size.Small));
-                                __builder3.AddComponentParameter(85, "Style", (object)"min-width: 35px; height: 35px; background-color: #1b6ec2");
-                                __builder3.AddComponentParameter(86, "Class", (object)"p-1 rounded-0");
+                                __builder3.AddComponentParameter(83, "Variant", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MudBlazor.Variant>(MudBlazor.Variant.Filled));
+                                __builder3.AddComponentParameter(84, "Size", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MudBlazor.Size>(MudBlazor.Size.Small));
+                                __builder3.AddComponentParameter(85, "Style", "min-width: 35px; height: 35px; background-color: #1b6ec2");
+                                __builder3.AddComponentParameter(86, "Class", "p-1 rounded-0");
                                 // Each button's lambda captures the loop variable, and a foreach
                                 // variable is a new variable per iteration. Each button therefore
                                 // acts on its own allocation.
-                                __builder3.AddComponentParameter(87, "onclick", (object)Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>((object)this, new System.Func<Microsoft.AspNetCore.Components.Web.MouseEventArgs, System.Threading.Tasks.Task>((Microsoft.AspNetCore.Components.Web.MouseEventArgs e) => {
+                                __builder3.AddComponentParameter(87, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, new System.Func<Microsoft.AspNetCore.Components.Web.MouseEventArgs, System.Threading.Tasks.Task>((Microsoft.AspNetCore.Components.Web.MouseEventArgs e) => {
                                     return HandleDuplicateDocumentLineAllocationClick(documentLineAllocation);
                                 }
                                 )));
-                                __builder3.AddComponentParameter(88, "Disabled", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>((object)documentLineAllocation.DestinationHandlingUnit == null));
+                                __builder3.AddComponentParameter(88, "Disabled", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(documentLineAllocation.DestinationHandlingUnit == null));
                                 __builder3.AddAttribute(89, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder4) => {
                                     __builder4.AddMarkupContent(90, "<i class=\"fa-sharp fa-light fa-clone\"></i>");
                                 }
@@ -234,11 +234,11 @@ namespace Server.Client.Components
                                 __builder3.CloseComponent();
                             }
                             __builder3.OpenComponent<MudBlazor.MudButton>(91);
-                            __builder3.AddComponentParameter(92, "Variant", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MudBlazor.Variant>(MudBlazor.Variant.Filled));
-                            __builder3.AddComponentParameter(93, "Size", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MudBlazor.Size>(MudBlazor.Size.Small));
-                            __builder3.AddComponentParameter(94, "Style", (object)"min-width: 35px; height: 35px");
-                            __builder3.AddComponentParameter(95, "Class", (object)"p-1 ml-2 rounded-0");
-                            __builder3.AddComponentParameter(96, "onclick", (object)Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>((object)this, new System.Func<Microsoft.AspNetCore.Components.Web.MouseEventArgs, System.Threading.Tasks.Task>((Microsoft.AspNetCore.Components.Web.MouseEventArgs e) => {
+                            __builder3.AddComponentParameter(92, "Variant", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MudBlazor.Variant>(MudBlazor.Variant.Filled));
+                            __builder3.AddComponentParameter(93, "Size", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MudBlazor.Size>(MudBlazor.Size.Small));
+                            __builder3.AddComponentParameter(94, "Style", "min-width: 35px; height: 35px");
+                            __builder3.AddComponentParameter(95, "Class", "p-1 ml-2 rounded-0");
+                            __builder3.AddComponentParameter(96, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, new System.Func<Microsoft.AspNetCore.Components.Web.MouseEventArgs, System.Threading.Tasks.Task>((Microsoft.AspNetCore.Components.Web.MouseEventArgs e) => {
                                 return HandleEditDocumentLineAllocationClick(documentLineAllocation);
                             }
                             )));
@@ -248,12 +248,12 @@ namespace Server.Client.Components
                             ));
                             __builder3.CloseComponent();
                             __builder3.OpenComponent<MudBlazor.MudButton>(99);
-                            __builder3.AddComponentParameter(100, "Variant", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MudBlazor.Variant>(MudBlazor.Variant.Filled));
-                            __builder3.AddComponentParameter(101, "Size", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MudBlazor.Size>(MudBlazor.Size.Small));
-                            __builder3.AddComponentParameter(102, "Style", (object)"min-width: 35px; height: 35px; background-color: #a50d0d");
-                            __builder3.AddComponentParameter(103, "Class", (object)"p-1 ml-3 rounded-0");
+                            __builder3.AddComponentParameter(100, "Variant", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MudBlazor.Variant>(MudBlazor.Variant.Filled));
+                            __builder3.AddComponentParameter(101, "Size", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MudBlazor.Size>(MudBlazor.Size.Small));
+                            __builder3.AddComponentParameter(102, "Style", "min-width: 35px; height: 35px; background-color: #a50d0d");
+                            __builder3.AddComponentParameter(103, "Class", "p-1 ml-3 rounded-0");
                             // Deletion runs at once, with no confirmation dialog.
-                            __builder3.AddComponentParameter(104, "onclick", (object)Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>((object)this, new System.Action<Microsoft.AspNetCore.Components.Web.MouseEventArgs>((Microsoft.AspNetCore.Components.Web.MouseEventArgs e) => {
+                            __builder3.AddComponentParameter(104, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, new System.Action<Microsoft.AspNetCore.Components.Web.MouseEventArgs>((Microsoft.AspNetCore.Components.Web.MouseEventArgs e) => {
                                 DeleteDocumentLineAllocation(documentLineAllocation);
                             }
                             )));
