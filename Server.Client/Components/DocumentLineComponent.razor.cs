@@ -385,9 +385,7 @@ namespace Server.Client.Components
             // that is not a decimal.
             if (confirmationResult != null && confirmationResult.Data != null)
             {
-                var item = confirmationResult.Data;
-
-                if (item is decimal quantity)
+                if (confirmationResult.Data is decimal quantity)
                 {
                     documentLineAllocation.Quantity += quantity;
                     DocumentLine.RecalculateQuantity();
@@ -407,9 +405,7 @@ namespace Server.Client.Components
 
             if (confirmationResult != null && confirmationResult.Data != null)
             {
-                var item = confirmationResult.Data;
-
-                if (item is decimal quantity)
+                if (confirmationResult.Data is decimal quantity)
                 {
                     documentLineAllocation.Quantity = quantity;
                     // The line total is recomputed after each change to an allocation, so the
@@ -431,9 +427,7 @@ namespace Server.Client.Components
 
             if (confirmationResult != null && confirmationResult.Data != null)
             {
-                var item = confirmationResult.Data;
-
-                if (item is DummyQualityControlModel dummyQualityControlModel)
+                if (confirmationResult.Data is DummyQualityControlModel dummyQualityControlModel)
                 {
                     DummyQualityControlModel = dummyQualityControlModel;
                 }
