@@ -153,8 +153,7 @@ public partial class DocumentLineAllocationDetailDialog
     {
         if (DocumentLineAllocationModel == null) return;
 
-        var result = await SearchStockLevel();
-        var stockLevel = result;
+        var stockLevel = await SearchStockLevel();
 
         if (stockLevel == null) return;
 
@@ -250,8 +249,7 @@ public partial class DocumentLineAllocationDetailDialog
             ProductId = DocumentLineAllocationModel!.ProductId!.Value,
             LocationIds = new List<Guid>(1){Document.OriginLocation!.Id!.Value}
         };
-        var stockLevels = await InventoryService.GetStockLevelsAsync(filter);
-        AllStockLevels = stockLevels;
+        AllStockLevels = await InventoryService.GetStockLevelsAsync(filter);
     }
 
     private async Task RefreshLots()
