@@ -210,8 +210,8 @@ namespace Server.Client.Layout
                 await Connect(ApiClient.Domain, ApiClient.Port, terminal.Id);
                 return;
             }
-            var handle = await terminalService.FindByIdAsync(terminal.Id.Value, Shared.Util.TerminalUtil.PdaIncludes);
-            CurrentTerminal = new TerminalModel(handle);
+            var freshTerminal = await terminalService.FindByIdAsync(terminal.Id.Value, Shared.Util.TerminalUtil.PdaIncludes);
+            CurrentTerminal = new TerminalModel(freshTerminal);
             isTerminalSelected = true;
             // Only cleared once a terminal is set. Until then the offline overlay stays hidden,
             // even while disconnected.
@@ -250,15 +250,15 @@ namespace Server.Client.Layout
             // Reachable only from @Body, which renders only after a terminal is selected, so
             // CurrentTerminal and its Id are set.
             var parameters = new DialogParameters<TerminalSettingsDialog> { { x => x.TerminalId, CurrentTerminal!.Id!.Value } };
-            var dialogResult = await DialogService.ShowAsync<TerminalSettingsDialog>(null, parameters, options);
-            var result = await dialogResult.Result;
+            var dialog = await DialogService.ShowAsync<TerminalSettingsDialog>(null, parameters, options);
+            var result = await dialog.Result;
             if (result != null && result.Data != null)
             {
-                var handle = result.Data as Terminal;
-                if (handle != null)
+                var savedTerminal = result.Data as Terminal;
+                if (savedTerminal != null)
                 {
-                    var td = await terminalService.FindByIdAsync(handle.Id!.Value, Shared.Util.TerminalUtil.PdaIncludes);
-                    CurrentTerminal = new TerminalModel(td);
+                    var freshTerminal = await terminalService.FindByIdAsync(savedTerminal.Id!.Value, Shared.Util.TerminalUtil.PdaIncludes);
+                    CurrentTerminal = new TerminalModel(freshTerminal);
                 }
             }
         }
