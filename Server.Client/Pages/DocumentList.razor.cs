@@ -331,13 +331,10 @@ public class DocumentList : ComponentBase, IDisposable
         // fill in only one of them.
         if (args.Code == "Enter" || args.Key == "Enter")
         {
-            // The text is captured before CloseSettings runs, so the barcode is still on hand
-            // after the settings component is removed from the render tree.
-            var barcodeText = text;
             // The settings panel is closed before the lookup, so the list is visible again when a
             // "not found" message is shown.
             CloseSettings();
-            await ProcessBarcode(barcodeText);
+            await ProcessBarcode(text);
         }
 
         await Task.CompletedTask;
