@@ -160,7 +160,7 @@ namespace Server.Client.Pages
             // types build them in OnOriginLocationChanged.
             if (DocumentModel.DocumentType.OperationType == OperationType.Incoming)
             {
-                var allowedLocations2 = await LocationService.GetAllAsync(
+                var allowedDestinations = await LocationService.GetAllAsync(
                     new LocationFilter
                     {
                         HasStock = true,
@@ -168,7 +168,7 @@ namespace Server.Client.Pages
                     ["Parent"]
                 );
 
-                DestinationLocations = allowedLocations2
+                DestinationLocations = allowedDestinations
                     .Where(l => l.Parent != null)
                     .GroupBy(l => l.Parent!.Id)
                     .ToDictionary(
@@ -250,7 +250,7 @@ namespace Server.Client.Pages
 
                 if (DocumentModel.DocumentType.OperationType == OperationType.Internal)
                 {
-                    var allowedLocations2 = await LocationService.GetAllAsync(
+                    var allowedDestinations = await LocationService.GetAllAsync(
                         new LocationFilter
                         {
                             ParentId = DocumentModel.OriginLocation.ParentId,
@@ -263,7 +263,7 @@ namespace Server.Client.Pages
                     // Internal destinations are the siblings under the same parent, excluding the
                     // origin itself. Parent! assumes the service returns a parent for each of
                     // them.
-                    DestinationLocations = allowedLocations2
+                    DestinationLocations = allowedDestinations
                         .Where(l => l.Id != DocumentModel.OriginLocation.Id)
                         .GroupBy(l => l.Parent!.Id)
                         .ToDictionary(
@@ -278,7 +278,7 @@ namespace Server.Client.Pages
 
                 if (DocumentModel.DocumentType.OperationType == OperationType.External)
                 {
-                    var allowedLocations2 = await LocationService.GetAllAsync(
+                    var allowedDestinations = await LocationService.GetAllAsync(
                         new LocationFilter
                         {
                             HasStock = true,
@@ -290,7 +290,7 @@ namespace Server.Client.Pages
                     // External destinations are every location under a different parent. A
                     // location with no parent has no group to be listed under, so it is left out,
                     // as for Incoming.
-                    DestinationLocations = allowedLocations2
+                    DestinationLocations = allowedDestinations
                         .Where(l => l.Parent != null && l.ParentId != DocumentModel.OriginLocation.ParentId)
                         .GroupBy(l => l.Parent!.Id)
                         .ToDictionary(
@@ -419,16 +419,16 @@ namespace Server.Client.Pages
 
             if (DocumentType.Code == "RM")
             {
-                var parameters2 = new DialogParameters<DocumentRMSearchDialog>
+                var parameters = new DialogParameters<DocumentRMSearchDialog>
                     {
                         { o => o.Supplier, DocumentModel.Supplier }
                     };
 
 
-                var dialog2 = await DialogService.ShowAsync<DocumentRMSearchDialog>(null, parameters2, options);
-                var result2 = await dialog2.Result;
+                var dialog = await DialogService.ShowAsync<DocumentRMSearchDialog>(null, parameters, options);
+                var result = await dialog.Result;
 
-                if (result2 == null || result2.Data == null || result2.Data is not Document document) return;
+                if (result == null || result.Data == null || result.Data is not Document document) return;
 
                 OriginDocument = document;
 
@@ -556,7 +556,7 @@ namespace Server.Client.Pages
                     // Lines are taken from a fresh fetch with DocumentUtil.DocumentEXIncludes, not
                     // from the OriginDocument instance the dialog returned.
                     var originDocument = await DocumentService.FindByIdAsync((Guid)OriginDocument.Id!, DocumentUtil.DocumentEXIncludes);
-                    int i = 1;
+                    int lineNumber = 1;
                     // Each origin line becomes a new line. Its quantity moves to OrderedQuantity
                     // and Quantity starts at zero. The line keeps links to its source document,
                     // source line number and source line Id, and is renumbered from 1. For
@@ -569,11 +569,11 @@ namespace Server.Client.Pages
                         line.Quantity = decimal.Zero;   
                         line.OriginDocumentId = originDocument.Id;
                         line.OriginDocumentLineNumber = line.LineNumber;
-                        line.LineNumber = i;
+                        line.LineNumber = lineNumber;
                         line.OriginDocumentLineId = line.Id;
                         line.Id = null;
                         document.DocumentLines.Add(line);
-                        i++;
+                        lineNumber++;
                     }
                 }
 
