@@ -494,8 +494,7 @@ namespace Server.Client.Pages
             switch (DocumentModel.DocumentType.OperationType)
             {
                 case var t when t == OperationType.Incoming:
-                    var valid = DocumentModel.Supplier != null && DocumentModel.DestinationLocation != null;
-                    return valid;
+                    return DocumentModel.Supplier != null && DocumentModel.DestinationLocation != null;
 
                 case var t when t == OperationType.Outgoing:
                     return DocumentModel.OriginLocation != null && DocumentModel.Customer != null;
@@ -577,9 +576,7 @@ namespace Server.Client.Pages
                     }
                 }
 
-                var savedId = await DocumentService.SaveDocumentAsync(document);
-
-                return savedId;
+                return await DocumentService.SaveDocumentAsync(document);
             }
             catch (Exception ex)
             {
